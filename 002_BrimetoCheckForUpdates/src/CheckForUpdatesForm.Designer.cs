@@ -26,6 +26,7 @@ namespace Brimeto.CheckForUpdates
             this.CloseButton = new System.Windows.Forms.Button();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.InstallButton = new System.Windows.Forms.Button();
+            this.DownloadButton = new System.Windows.Forms.Button();
             this.StatusLlabel = new System.Windows.Forms.Label();
             this.StatusTextBox = new System.Windows.Forms.RichTextBox();
             this.InstallLabel = new System.Windows.Forms.Label();
@@ -70,6 +71,7 @@ namespace Brimeto.CheckForUpdates
             // 
             resources.ApplyResources(this.flowLayoutPanel1, "flowLayoutPanel1");
             this.flowLayoutPanel1.Controls.Add(this.InstallButton);
+            this.flowLayoutPanel1.Controls.Add(this.DownloadButton);
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             // 
             // InstallButton
@@ -78,6 +80,13 @@ namespace Brimeto.CheckForUpdates
             this.InstallButton.Name = "InstallButton";
             this.InstallButton.UseVisualStyleBackColor = true;
             this.InstallButton.Click += new System.EventHandler(this.InstallButton_Click);
+            // 
+            // DownloadButton
+            // 
+            resources.ApplyResources(this.DownloadButton, "DownloadButton");
+            this.DownloadButton.Name = "DownloadButton";
+            this.DownloadButton.UseVisualStyleBackColor = true;
+            this.DownloadButton.Click += new System.EventHandler(this.DownloadButton_Click);
             // 
             // StatusLlabel
             // 
@@ -166,6 +175,7 @@ namespace Brimeto.CheckForUpdates
         private System.Windows.Forms.Button CloseButton;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
         private System.Windows.Forms.Button InstallButton;
+        private System.Windows.Forms.Button DownloadButton;
         private System.Windows.Forms.Label StatusLlabel;
         private System.Windows.Forms.RichTextBox StatusTextBox;
         private System.Windows.Forms.Label InstallLabel;

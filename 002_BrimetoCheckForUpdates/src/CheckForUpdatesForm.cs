@@ -669,7 +669,7 @@ namespace Brimeto.CheckForUpdates
             {
                 if (MsiSdk.QueryProductState(InstallerProductCode) == MsiSdk.InstallState.INSTALLSTATE_DEFAULT)
                 {
-                    int nInstallError = MsiSdk.IsPatchInstalled(InstallerProductCode, PatchCode);
+                    bool patchInstalled = MsiSdk.IsPatchInstalled(InstallerProductCode, PatchCode);
                     installedVersion = MsiSdk.GetVersion(InstallerProductCode);
                 }
                 else

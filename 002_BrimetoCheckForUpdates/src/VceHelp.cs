@@ -87,7 +87,6 @@ namespace Brimeto.CheckForUpdates
     {
       try
       {
-        Thread.CurrentThread.SetApartmentState(ApartmentState.STA);
         viewerWindow = new HelpWindow(HelpDirectory, IndexTopicID, LocalLinkPrefix, CmdProcessorCallback);
         viewerWindow.Icon = HelpWindowIcon;
         viewerWindow.Text = HelpWindowTittle;
