@@ -558,7 +558,7 @@ namespace CoordinateSystemManager
 
     /// <summary>
     /// The record type offered depends on ZoneGeoidMethod, so the method must be set first; any
-    /// method other than Geoid or GeoidInGrid leaves the combo empty.
+    /// method other than Grid or Calibrated leaves the combo empty.
     /// </summary>
     public IGeoidRecord ZoneGeoidModel
     {
@@ -577,9 +577,9 @@ namespace CoordinateSystemManager
         NamedGeoid mappedRecord = null;
 
         csdRecordTypes geoidType = csdRecordTypes.csdUndefined;
-        if (ZoneGeoidMethod == GeoidMethod.Geoid)
+        if (ZoneGeoidMethod == GeoidMethod.Grid)
           geoidType = csdRecordTypes.csdGeoidGSD;
-        if (ZoneGeoidMethod == GeoidMethod.GeoidInGrid)
+        if (ZoneGeoidMethod == GeoidMethod.Calibrated)
           geoidType = csdRecordTypes.csdGeoidGSDV5;
 
         // With an undefined type the combo stays cleared, and the getter then returns null.

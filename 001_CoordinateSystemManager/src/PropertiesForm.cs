@@ -182,6 +182,7 @@ namespace CoordinateSystemManager
                 // through the property.
                 visibleParts = value;
                 CreatePages();
+                ShowPages();
                 SetCaption();
             }
         }

@@ -59,7 +59,7 @@ namespace CoordinateSystemManager
             {
                 Ver = new Version(m_AppVersion.Major, m_AppVersion.Minor, m_ProductType, 64);
             }
-            string updateProcessName = Path.GetDirectoryName(Application.ExecutablePath) + "\\Brimeto.CheckForUpdates.exe";
+            string updateProcessName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Brimeto.CheckForUpdates.exe");
             // Every argument is quoted so names containing spaces stay as single arguments.
             string argument = string.Format("\"{0}\" \"{1}\" \"{2}\" \"{3}\"", m_ApplicationName, Ver.ToString(), cultureName, cultureUIName);
             try
