@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -182,6 +183,17 @@ namespace Tests
             bool ok = Drive(form, () => form.EditProperties(new List<IRecord> { ellipsoid }, false), n =>
             {
                 Assert.Equal("EllipsoidParametersPage", Pages(form));
+                // A repaint of part of the metadata panel still draws the border round the whole panel.
+                var metadata = form.EllipsoidPage.metadataControl;
+                var panel = metadata.Controls.Find("dataLayoutPanel", true)[0];
+                using (var bitmap = new Bitmap(panel.Width, panel.Height))
+                using (var graphics = Graphics.FromImage(bitmap))
+                {
+                    typeof(MetadataControl).GetMethod("dataLayoutPanel_Paint", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(metadata, new object[] { panel, new PaintEventArgs(graphics, new Rectangle(10, 2, 20, 8)) });
+                    Assert.Equal(SystemColors.ActiveBorder.ToArgb(), bitmap.GetPixel(0, 5).ToArgb());
+                    Assert.Equal(0, bitmap.GetPixel(10, 5).ToArgb());
+                }
                 form.EllipsoidPage.exportNameTextBox.Text = "ELL";
                 Ok(form);
             });

@@ -160,16 +160,16 @@ namespace CoordinateSystemManager
         private void dataLayoutPanel_Paint(object sender, PaintEventArgs e)
         {
             Rectangle editRectangle;
-            Rectangle clipRectangle = e.ClipRectangle;
+            Rectangle clientRectangle = dataLayoutPanel.ClientRectangle;
 
             // The width and height are reduced by one because DrawRectangle covers one pixel
             // beyond them on the right and bottom.
             editRectangle = new Rectangle
             (
-                clipRectangle.Left,
-                e.ClipRectangle.Top,
-                e.ClipRectangle.Width - 1,
-                e.ClipRectangle.Height - 1
+                clientRectangle.Left,
+                clientRectangle.Top,
+                clientRectangle.Width - 1,
+                clientRectangle.Height - 1
             );
             e.Graphics.DrawRectangle(SystemPens.ActiveBorder, editRectangle);
         }
