@@ -248,6 +248,21 @@ namespace Tests
                 Assert.False(Item(f, "Coordinate System Manager 1.1").Checked);
             }
             Assert.Equal("", File.ReadAllText(Environment.GetEnvironmentVariable("MSI_STATE_FILE")).Trim());
+            // A failed transfer, and one whose window is closed, count as canceled.
+            using (var failed = new Download(new Uri(fx.Server.ServiceAddress, "/missing.msi").ToString(), Path.Combine(fx.Dir, "missing.msi")))
+            {
+                failed.ShowDialog();
+                Assert.True(failed.Canceled);
+            }
+            var stalled = new TcpListener(IPAddress.Loopback, 0);
+            stalled.Start();
+            using (var closed = new Download("http://127.0.0.1:" + ((IPEndPoint)stalled.LocalEndpoint).Port + "/csm.msi", Path.Combine(fx.Dir, "stalled.msi")))
+            {
+                closed.Shown += (s, e) => closed.BeginInvoke(new MethodInvoker(closed.Close));
+                closed.ShowDialog();
+                Assert.True(closed.Canceled);
+            }
+            stalled.Stop();
         }
 
         [Fact]
@@ -354,6 +369,11 @@ namespace Tests
                 Assert.True(File.Exists(Path.Combine(VceHelp.HelpDirectory, "1378.htm")));
                 var help = (Form)typeof(VceHelp).GetField("viewerWindow", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                 Assert.True(Pump(() => help.Visible));
+                // Application exit closes the help window; only the user's close hides it.
+                bool canceled = true;
+                help.Invoke(new MethodInvoker(() => canceled = (bool)typeof(Form).GetMethod("FireClosingEvents", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(help, new object[] { CloseReason.ApplicationExitCall, false })));
+                Assert.False(canceled);
                 help.Invoke(new MethodInvoker(() => { help.Size = new Size(640, 420); help.Close(); }));
                 Assert.False(help.Visible);
                 viewer = (Thread)typeof(VceHelp).GetField("viewerThread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -362,6 +382,8 @@ namespace Tests
             viewer.Join();
             OptionsManager.LoadOptions();
             Assert.Equal(new Size(640, 420), OptionsManager.GetObject("VceHelp.HelpForm.Size", Size.Empty));
+            Assert.Equal(new Size(640, 420), OptionsManager.GetObject("VceHelp.HelpForm.Size", null));
+            Assert.Equal(new Size(640, 420), OptionsManager.GetObject("VceHelp.HelpForm.Size"));
         }
     }
 }

@@ -1283,6 +1283,7 @@ namespace Brimeto.CheckForUpdates
                         {
                             saveAs = string.Empty;
                         }
+                        dwnld.Dispose();
                         update.DownloadedUrl = saveAs;
                     }
                 }
@@ -1344,6 +1345,7 @@ namespace Brimeto.CheckForUpdates
                             StatusTextBox.SelectedText =
                               AssemblyContext.GetResourceString("CheckForUpdatesCmd.DownloadComplete") + "\r\n\r\n";
                         }
+                        dwnld.Dispose();
                     }
                     else
                     {

@@ -72,12 +72,30 @@ namespace Brimeto.CheckForUpdates
 
     private void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
     {
+      // A failed transfer counts as canceled, so the caller does not take the file as downloaded.
+      if (e.Error != null)
+      {
+        m_Canceled = true;
+      }
       Close();
     }
 
     private void CancelButton_Click(object sender, EventArgs e)
     {
       m_Canceled = true;
+    }
+
+    protected override void OnFormClosing(FormClosingEventArgs e)
+    {
+      // Closing the window during the transfer cancels it; the dialog stays until the completed
+      // event closes it.
+      if (client != null && client.IsBusy)
+      {
+        m_Canceled = true;
+        client.CancelAsync();
+        e.Cancel = true;
+      }
+      base.OnFormClosing(e);
     }
 
     private void Download_Load(object sender, EventArgs e)
@@ -95,6 +113,10 @@ namespace Brimeto.CheckForUpdates
       if (disposing && (components != null))
       {
         components.Dispose();
+      }
+      if (disposing && (client != null))
+      {
+        client.Dispose();
       }
       base.Dispose(disposing);
     }

@@ -39,8 +39,6 @@ namespace Brimeto.CheckForUpdates
 			this.cmdProcessorCallback = cmdProcessorCallback;
 
 			this.showTopicDelegate = new ShowTopicHandler(this.ShowTopic);
-
-			this.Ready = true;
 		}
 
 		public void ShowTopic(string topicID)
@@ -73,7 +71,9 @@ namespace Brimeto.CheckForUpdates
 						indexName = Path.ChangeExtension(indexName, "htm");
 						indexName += "#";
 						indexName += topicID;
-						this.webBrowser.Navigate(indexName);
+						// Queued behind the index that OnLoad defers on the first showing, so the
+						// topic is the page that stays.
+						this.BeginInvoke(new MethodInvoker(delegate { this.webBrowser.Navigate(indexName); }));
 					}
 				}
 			}
@@ -148,14 +148,17 @@ namespace Brimeto.CheckForUpdates
 			Size = (System.Drawing.Size)OptionsManager.GetObject("VceHelp.HelpForm.Size", new Size(850,500));
 			Location = (System.Drawing.Point)OptionsManager.GetObject("VceHelp.HelpForm.Location", new Point(0,0));
 			this.AdjustFormLocation();
+			this.Ready = true;
 		}
 
-		protected override void OnClosing(CancelEventArgs e)
+		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
 			this.Visible = false;
-			// Closing always hides and cancels, keeping the instance alive.
-			e.Cancel = true;
+			// The user's close hides and cancels, keeping the instance alive; application exit
+			// and the end of the session close it.
+			e.Cancel = e.CloseReason == CloseReason.UserClosing;
 			this.SaveLocation();
+			base.OnFormClosing(e);
 		}
 
 		protected override void OnResize(EventArgs e)

@@ -159,7 +159,7 @@ namespace Brimeto.CheckForUpdates
             PatchTargetNotFound = 1642,
             InstallTransformRejected = 1643,
             InstallRemoteProhibited = 1644,
-            UnknownPatch = 1644,
+            UnknownPatch = 1647,
             PatchReomovalUnsupported = 1646,
             InvalidDataType = 1804,
             BadUserName = 2202,
@@ -202,16 +202,19 @@ namespace Brimeto.CheckForUpdates
         public static extern MsiError MsiGetPatchInfo(string patch, string attribute, StringBuilder value, ref int valueSize);
 
         /// <summary>
-        /// Reports true only when a local cached package for the patch can be read; any error,
-        /// including a value longer than 256 characters, gives false.
+        /// Reports true only when a local cached package for the patch on that product can be read;
+        /// any error, including a value longer than 256 characters, gives false.
         /// </summary>
         public static bool IsPatchInstalled(Guid productCode, Guid patchCode)
         {
             var pathBuf = new StringBuilder(256);
 
             var pathLen = pathBuf.Capacity;
-            var result = MsiGetPatchInfo(
+            var result = MsiGetPatchInfoEx(
                 patchCode.ToString("B").ToUpperInvariant(),
+                productCode.ToString("B").ToUpperInvariant(),
+                null,
+                MSIINSTALLCONTEXT.Machine,
                 "LocalPackage",
                 pathBuf,
                 ref pathLen);

@@ -285,14 +285,14 @@ namespace Brimeto.CheckForUpdates
     /// <returns>object value from storage</returns>
     public static object GetObject(String Key)
     {
-      OptionItem item = GetItem(typeof(object), Key);
+      OptionItem item = GetItem(null, Key);
       return item.Value;
     }
     public static object GetObject(String Key, object DefaultValue)
     {
       OptionItem item;
       if (DefaultValue == null)
-        item = GetItem(typeof(object), Key, null);
+        item = GetItem(null, Key, null);
       else
         item = GetItem(DefaultValue.GetType(), Key, DefaultValue);
 

@@ -40,7 +40,8 @@ namespace Brimeto.CheckForUpdates
 		{
 			ItemList = new ArrayList();
 
-			m_FilePath = UserAppDataPath + @"\Options.bin";
+			string dataPath = UserAppDataPath;
+			m_FilePath = dataPath == null ? null : dataPath + @"\Options.bin";
 		}
 
 		#endregion
@@ -190,7 +191,7 @@ namespace Brimeto.CheckForUpdates
 		/// </summary>
 		public void SaveOptions()
 		{
-			if (ItemList.Count == 0)
+			if (ItemList.Count == 0 || OptionsFile == null)
 				return;
 
 			Stream Str = null;
@@ -258,10 +259,8 @@ namespace Brimeto.CheckForUpdates
 			OptionItem Item = null;
 			try
 			{
-				if(Value != null)
-					Item = GetItem(Value.GetType(), Key);
-				else
-					Item = GetItem(null, Key);
+				// The item of the key takes the new value whatever its type was.
+				Item = GetItem(null, Key);
 			}
 			catch (ArgumentException)
 			{ }
@@ -387,14 +386,14 @@ namespace Brimeto.CheckForUpdates
 		/// <returns>object value from storage</returns>
 		public object GetObject(String Key)
 		{
-			OptionItem item = GetItem(typeof(object), Key);
+			OptionItem item = GetItem(null, Key);
 			return item.Value;
 		}
 		public object GetObject(String Key, object DefaultValue)
 		{
 			OptionItem item;
 			if(DefaultValue == null)
-				item = GetItem(typeof(object), Key, null);
+				item = GetItem(null, Key, null);
 			else
 				item = GetItem(DefaultValue.GetType(), Key, DefaultValue);
 
@@ -440,7 +439,7 @@ namespace Brimeto.CheckForUpdates
 				return Item;
 			}
 			if(Item != null && Item.Value != null &&			// null type is also acceptable
-				Item.Value.GetType() != ExpectedType)	// if other types or type sub
+				ExpectedType != null && Item.Value.GetType() != ExpectedType)	// if other types or type sub
 				Item = new OptionItem(Key, Default);
 			return Item;
 		}
@@ -457,6 +456,8 @@ namespace Brimeto.CheckForUpdates
         return;
 
       int lastIndex = OptionsFile.LastIndexOf('\\');
+      if (lastIndex < 0)
+        return;
       string folderPath = OptionsFile.Substring(0, lastIndex);
       if (!Directory.Exists(folderPath))
         return;
@@ -468,18 +469,14 @@ namespace Brimeto.CheckForUpdates
 		  DirectoryInfo folder = new DirectoryInfo(folderPath);
 		  if (folder.GetFiles().Length > MaxFileCount)
 		  {
-			  SortedList sortFiles = new SortedList();
-			  foreach (FileInfo file in folder.GetFiles())
-			  {
-				  if (!sortFiles.ContainsKey(file.LastAccessTime.Ticks))
-					  sortFiles.Add(file.LastAccessTime.Ticks, file);
-			  }
+			  FileInfo[] sortFiles = folder.GetFiles();
+			  Array.Sort(sortFiles, (a, b) => a.LastAccessTime.CompareTo(b.LastAccessTime));
 
-			  for (int index = 0; index < sortFiles.Count - MaxFileCount; index++)
+			  for (int index = 0; index < sortFiles.Length - MaxFileCount; index++)
 			  {
 				  try
 				  {
-					  ((FileInfo)sortFiles.GetByIndex(index)).Delete();
+					  sortFiles[index].Delete();
 				  }
 				  catch (System.UnauthorizedAccessException)
 				  {

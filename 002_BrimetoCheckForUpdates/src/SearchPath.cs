@@ -134,7 +134,7 @@ namespace Brimeto.CheckForUpdates
                   Trace.WriteLineIf(PathTraceSwitch.TraceVerbose,
                                     String.Format("FindFile search for key {0} returned {1}",
                                                   sFilenameKey,
-                                                  fileList
+                                                  fileList[0]
                                                   ));
 
                   return cache.Add(sFilenameKey, fileList[0]);
@@ -975,8 +975,8 @@ namespace Brimeto.CheckForUpdates
     {
       if ((fileExtension == null) || (fileExtension.Length < 1) || fileExtension[0] != '.')
       {
-        throw new System.ArgumentException( "fileExtension",
-          "Extension cannot be null, must not be empty, and must start with a period." );
+        throw new System.ArgumentException(
+          "Extension cannot be null, must not be empty, and must start with a period.", "fileExtension" );
       }
 
       return HasExtensionHelper(fullFilePath, fileExtension);
@@ -1050,8 +1050,8 @@ namespace Brimeto.CheckForUpdates
     {
       if ((ext == null) || (ext.Length < 1) || ext[0] != '.')
       {
-        throw new System.ArgumentException( "ext",
-          "Extension cannot be null, must not be empty, and must start with a period." );
+        throw new System.ArgumentException(
+          "Extension cannot be null, must not be empty, and must start with a period.", "ext" );
       }
 
       if (!System.IO.Directory.Exists(directory))

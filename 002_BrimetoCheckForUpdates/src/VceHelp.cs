@@ -57,7 +57,7 @@ namespace Brimeto.CheckForUpdates
       // started so that CloseViewer has a thread to end.
       if (string.IsNullOrEmpty(HelpDirectory))
       {
-        viewerWindow.Visible = false;
+        viewerWindow.BeginInvoke(new MethodInvoker(viewerWindow.Hide));
         return;
       }
 
@@ -110,10 +110,12 @@ namespace Brimeto.CheckForUpdates
     public static void CloseViewer()
     {
       // Aborting the viewer thread ends its message loop; without this the foreground thread keeps
-      // the process alive.
+      // the process alive. Waiting for it lets its abort handler clear the window before the next
+      // ShowHelp.
       if (viewerThread != null)
       {
         viewerThread.Abort();
+        viewerThread.Join();
         viewerThread = null;
       }
     }
