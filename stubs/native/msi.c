@@ -344,18 +344,6 @@ unsigned int MsiApplyMultiplePatches(const char *patches, const char *product, c
     return ERROR_SUCCESS;
 }
 
-unsigned int MsiGetPatchInfo(const char *patch, const char *attribute, char *buf, int *len)
-{
-    Entry *e;
-    load();
-    e = find("patch", patch);
-    if (!e)
-        return ERROR_UNKNOWN_PRODUCT;
-    if (!strcmp(attribute, "LocalPackage"))
-        return copy_out(e->extra, buf, len);
-    return ERROR_UNKNOWN_PROPERTY;
-}
-
 unsigned int MsiGetPatchInfoEx(const char *patch, const char *product, const char *userSid,
                                unsigned int context, const char *property, char *buf, int *len)
 {
